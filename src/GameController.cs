@@ -135,7 +135,7 @@ public class GameController : MonoBehaviour {
 
 		
 		// In challenge mode only hitting the target exactly avoids the fail panel at full time.
-		if(MainMenu.challengeMood && goalsDone != MainMenu.target_goal)
+		if(MainMenu.challengeMood)
 		{
 			if(scorerTime.minutes>=90.00f)
 			{
@@ -144,6 +144,13 @@ public class GameController : MonoBehaviour {
 				{
 					Fail_Panel_Show();
 
+				}
+				else
+				{
+					// A won challenge opens the locks up to its target; an easier one lowers nothing.
+					complete_panel();
+					if(PlayerPrefs.GetInt("challenge") < MainMenu.target_goal)
+						PlayerPrefs.SetInt("challenge",MainMenu.target_goal);
 				}
 				
 			}
@@ -320,7 +327,7 @@ public class GameController : MonoBehaviour {
 	
 	public void Restart()
 	{
-		
+		goalSocred = 0;
 Application.LoadLevel(Application.loadedLevel);
 	}
 

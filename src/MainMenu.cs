@@ -120,6 +120,10 @@ public class MainMenu : MonoBehaviour
 
         matchedPlayed_Text.text = PlayerPrefs.GetInt("matches") + "";
         GoalsScoredText.text = PlayerPrefs.GetInt("goals") + "";
+		int played = PlayerPrefs.GetInt ("matches");
+		// Integer percentage, guarded so that zero matches gives 0 rather than dividing by zero.
+		// For example, 7 won of 9 played gives 77.
+		matchesWonPerc = played > 0 ? PlayerPrefs.GetInt ("matcheswon")*100/played : 0;
         matchPercText.text = matchesWonPerc+"%";
         matchPercText2.text = matchesWonPerc + "%";
         progressImage.fillAmount = matchesWonPerc / 100f;
@@ -190,10 +194,6 @@ public class MainMenu : MonoBehaviour
 		for (int i = 0; i < PlayerPrefs.GetInt ("kitno"); i++) {
 			lockBtnk [i].SetActive (false);
 		}
-		int played = PlayerPrefs.GetInt ("matches");
-		// Integer percentage, guarded so that zero matches gives 0 rather than dividing by zero.
-		// For example, 7 won of 9 played gives 77.
-		matchesWonPerc = played > 0 ? PlayerPrefs.GetInt ("matcheswon")*100/played : 0;
         // The banner is shown and a rewarded video is preloaded, so RewardedAdFtn has something
         // ready to play.
         adcall.instance.showbanner();
