@@ -12,7 +12,7 @@ public class GameController : MonoBehaviour {
 	public ScorerTimeHUD scorerTime;
 	public GameObject startCamera,MainCamera;
 	public GameObject[] players;
-	GameObject[] oponents;
+	GameObject[] oponents = new GameObject[0];
 	public GameObject halfTimePanel,match_complete_Panel,fail_Panel,Pause_Panel,Draw_Panel;
 	int goalsDone;
 	public int coinsEarned;
@@ -42,8 +42,8 @@ public class GameController : MonoBehaviour {
 
 		instance = this;
 
-		// Scene 3 keeps the players list assigned in the Inspector, keeps its opponent kit and
-		// skips the intro camera.
+		// Scene 3 keeps the players list assigned in the Inspector and finds no opponents, keeps
+		// its opponent kit and skips the intro camera.
 		if(Application.loadedLevel != 3)
 		{
 			

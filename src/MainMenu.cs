@@ -108,13 +108,14 @@ public class MainMenu : MonoBehaviour
         matchesWon.text = PlayerPrefs.GetInt("matcheswon")+"";
 
 
-		// These bars fill at 100, 50 and 30 wins. For example, 25 wins gives 0.25, 0.5 and 0.83.
+		// These bars fill at 100, 50 and 30 wins. For example, 25 wins gives 0.25, 0.5 and 0.83,
+		// shown as 25%, 50% and 83%.
 		// fillAmount is clamped to 0..1, so the bars stay full beyond those counts.
-		passing.text = (PlayerPrefs.GetInt ("matcheswon") / 100f).ToString()+"%";
+		passing.text = (PlayerPrefs.GetInt ("matcheswon") * 100 / 100).ToString()+"%";
 		pass.fillAmount = PlayerPrefs.GetInt("matcheswon")/100f;
-		attacking.text = (PlayerPrefs.GetInt ("matcheswon") / 50f).ToString()+"%";
+		attacking.text = (PlayerPrefs.GetInt ("matcheswon") * 100 / 50).ToString()+"%";
 		attacki.fillAmount = PlayerPrefs.GetInt("matcheswon")/50f;
-		possession.text = (PlayerPrefs.GetInt ("matcheswon") / 30f).ToString()+"%";
+		possession.text = (PlayerPrefs.GetInt ("matcheswon") * 100 / 30).ToString()+"%";
 		possess.fillAmount = PlayerPrefs.GetInt("matcheswon")/30f;
 
 
@@ -164,7 +165,7 @@ public class MainMenu : MonoBehaviour
             lockBtnC[i].SetActive(false);
             print ("challenge " + PlayerPrefs.GetInt ("challenge"));
         }
-        // "stadium" holds the last stadium index bought. The lock for stadium n is lockBtnS[n -
+        // "stadium" holds the highest stadium index bought. The lock for stadium n is lockBtnS[n -
         // 1], so every lock up to that index is hidden.
         for (int i = 1; i <= PlayerPrefs.GetInt ("stadium"); i++)
         {
@@ -596,6 +597,8 @@ public class MainMenu : MonoBehaviour
             {
                 vs_Panel.SetActive(false);
                 Mode_Panel.SetActive(true);
+                // The mode panel stays open under this one, and its block above showed the main panel.
+                Main_Panel.SetActive(false);
                 penalty_mode = false;
             }
 
@@ -737,10 +740,11 @@ public class MainMenu : MonoBehaviour
 		// The deduction is written only when the balance covers the price. Otherwise the shortfall
 		// is shown: price 1500 with 900 coins shows 600.
 		if (PlayerPrefs.GetInt ("coins") >= kits_price [kit_index]) {
-			PlayerPrefs.SetInt ("kitno", kit_index);
+			if (PlayerPrefs.GetInt ("kitno") < kit_index)
+				PlayerPrefs.SetInt ("kitno", kit_index);
 			PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - kits_price [kit_index]);
 			print ("kits_price no " + PlayerPrefs.GetInt ("kitno"));
-			lockBtnk [PlayerPrefs.GetInt ("kitno")-1].SetActive (false);
+			lockBtnk [kit_index-1].SetActive (false);
 			print ("ball select");
 		}else{
             notEnoughCoinsKits.SetActive(true);
@@ -796,10 +800,11 @@ public class MainMenu : MonoBehaviour
     {
         stadiumIndex = stadium_index;
 		if (PlayerPrefs.GetInt ("coins") >= stadium_price [stadiumIndex]) {
-			PlayerPrefs.SetInt ("stadium", stadium_index);
+			if (PlayerPrefs.GetInt ("stadium") < stadium_index)
+				PlayerPrefs.SetInt ("stadium", stadium_index);
 			PlayerPrefs.SetInt ("coins", PlayerPrefs.GetInt ("coins") - stadium_price [stadiumIndex]);
 			print ("Stadium no " + PlayerPrefs.GetInt ("stadium"));
-			lockBtnS [PlayerPrefs.GetInt ("stadium")-1].SetActive (false);
+			lockBtnS [stadium_index-1].SetActive (false);
 			print ("ball select");
 		}else{
             notEnoughCoins.SetActive(true);
@@ -922,12 +927,12 @@ public class MainMenu : MonoBehaviour
 
 	/// <summary>
 	/// Each purchase costs statPrice (500 by default) and adds 10, so ten purchases take a bar from
-	/// 0 to full.
+	/// 0 to full, and a full bar sells no more.
 	/// </summary>
 	public void Team_Stats(string stat_name){
 
 
-		if (stat_name == "attack") {
+		if (stat_name == "attack" && PlayerPrefs.GetInt ("attack") < 100) {
 			if (PlayerPrefs.GetInt ("coins") >= statPrice){
 				attack = attack + 10;
 				PlayerPrefs.SetInt ("attack", PlayerPrefs.GetInt("attack")+10);
@@ -942,7 +947,7 @@ public class MainMenu : MonoBehaviour
                 RequiredText.text = require + "";
 			}
 		}
-		if(stat_name == "speed") {
+		if(stat_name == "speed" && PlayerPrefs.GetInt ("speed") < 100) {
 			if (PlayerPrefs.GetInt ("coins") >= statPrice){
 				speed = speed + 10;
 				PlayerPrefs.SetInt ("speed", PlayerPrefs.GetInt("speed")+10);
@@ -955,7 +960,7 @@ public class MainMenu : MonoBehaviour
                 RequiredText.text = require+"";
 			}
         }
-		if (stat_name == "power") {
+		if (stat_name == "power" && PlayerPrefs.GetInt ("power") < 100) {
 			if (PlayerPrefs.GetInt ("coins") >= statPrice) {
 				PlayerPrefs.SetInt ("power", PlayerPrefs.GetInt("power")+10);
 				powerImg.fillAmount = PlayerPrefs.GetInt ("power")/100f;

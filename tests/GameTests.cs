@@ -92,6 +92,9 @@ public class GameTests
             Assert.True(Panel(back).activeSelf, taps);
         }
         Assert.False(MainMenu.challengeMood);
+        Program.Start();
+        Play("Btn_Ftn modes", "Btn_Ftn quickmatch", "Btn_Ftn back", "key Escape");
+        Assert.True(Menu.Mode_Panel.activeSelf && !Menu.Main_Panel.activeSelf && !Engine.quit);
     }
 
     static string Opponents() => string.Join(" ", new[] { Menu.OpponentTeam, Menu.OpponentTeam2, Menu.OpponentTeam3 }.Select(i => i.sprite.name));
@@ -122,15 +125,17 @@ public class GameTests
     [Fact]
     public void KitsAreChosenAndBought()
     {
-        Stored("coins", 2000);
-        Play("Kits_Selection 3", "Kit_Buy 2");
+        Stored("coins", 3000);
+        Play("Kits_Selection 3", "Kit_Buy 2", "Kit_Buy 1");
         Assert.Equal("kit 3", Menu.mat_kit.mainTexture.name);
         Assert.Equal(3, PlayerPrefs.GetInt("kit"));
         Assert.Equal("kit highlighted 3", Menu.kits_btn[3].GetComponent<Image>().sprite.name);
         Assert.Equal("kit 2", Menu.kits_btn[2].GetComponent<Image>().sprite.name);
         Assert.Equal(2, PlayerPrefs.GetInt("kitno"));
         Assert.Equal(500, PlayerPrefs.GetInt("coins"));
-        Assert.Equal(new[] { 0, 2, 3, 4, 5, 6, 7, 8 }, Shown(Menu.lockBtnk));
+        Assert.Equal(new[] { 2, 3, 4, 5, 6, 7, 8 }, Shown(Menu.lockBtnk));
+        Program.Start();
+        Assert.Equal(new[] { 2, 3, 4, 5, 6, 7, 8 }, Shown(Menu.lockBtnk));
     }
 
     [Fact]
@@ -170,6 +175,9 @@ public class GameTests
         Play("Stadium_Buy 2");
         Assert.Equal(new[] { 0, 2, 3 }, Shown(Menu.lockBtnS));
         Assert.Equal(5000, PlayerPrefs.GetInt("coins"));
+        Play("Stadium_Buy 1");
+        Assert.Equal(2, PlayerPrefs.GetInt("stadium"));
+        Assert.Equal(3000, PlayerPrefs.GetInt("coins"));
     }
 
     [Fact]
@@ -225,6 +233,9 @@ public class GameTests
         Assert.Equal(22, Match.players.Length);
         Assert.False(Match.startCamera.activeSelf);
         Assert.Null(Match.Kit_Mat_opponent.mainTexture);
+        Play("wait 31");
+        Assert.DoesNotContain("Exception", Play("NextHalf"));
+        Assert.False(Match.halfTimePanel.activeSelf);
     }
 
     [Fact]
