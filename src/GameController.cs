@@ -12,7 +12,7 @@ public class GameController : MonoBehaviour {
 	public ScorerTimeHUD scorerTime;
 	public GameObject startCamera,MainCamera;
 	public GameObject[] players;
-	GameObject[] oponents = new GameObject[0];
+	GameObject[] opponents = new GameObject[0];
 	public GameObject halfTimePanel,match_complete_Panel,fail_Panel,Pause_Panel,Draw_Panel;
 	int goalsDone;
 	public int coinsEarned;
@@ -49,7 +49,7 @@ public class GameController : MonoBehaviour {
 			
 
 		players = GameObject.FindGameObjectsWithTag("PlayerTeam1");
-		oponents = GameObject.FindGameObjectsWithTag("OponentTeam");
+		opponents = GameObject.FindGameObjectsWithTag("OponentTeam");
 		}
 		Field_Mat.mainTexture = Field_Texture[MainMenu.selected_stadium];
 		Kit_Mat.mainTexture = Kits_Texture[MainMenu.kit_no];
@@ -69,7 +69,7 @@ public class GameController : MonoBehaviour {
 		// Counted when the match starts, so a restart counts as another match.
 		PlayerPrefs.SetInt("matchesplayed",PlayerPrefs.GetInt("matchesplayed")+1);
 	
-		select_oppoenent();
+		select_opponent();
 		SelectedTeamText();
 		if(MainMenu.worldCupMode)
 		PlayerPrefs.SetInt("cupmatch",PlayerPrefs.GetInt("cupmatch")+cupmatch+1);
@@ -107,9 +107,9 @@ public class GameController : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		
-		goalsDone = goalSocred;
+		goalsDone = goalsScored;
 
-		if(!MainMenu.challengeMood)
+		if(!MainMenu.challengeMode)
 		{
 		if(scorerTime.minutes>=90.00f)
 		{
@@ -135,7 +135,7 @@ public class GameController : MonoBehaviour {
 
 		
 		// In challenge mode only hitting the target exactly avoids the fail panel at full time.
-		if(MainMenu.challengeMood)
+		if(MainMenu.challengeMode)
 		{
 			if(scorerTime.minutes>=90.00f)
 			{
@@ -171,7 +171,7 @@ public class GameController : MonoBehaviour {
 		// coins.
 		if(once){
 		once =false;
-		coinsEarned = goalSocred*500;
+		coinsEarned = goalsScored*500;
 		PlayerPrefs.SetInt("coins",coinsEarned+PlayerPrefs.GetInt("coins"));
 		}
 
@@ -196,7 +196,7 @@ public class GameController : MonoBehaviour {
 
 		if(once){
 		once =false;
-		coinsEarned = goalSocred*500;
+		coinsEarned = goalsScored*500;
 		PlayerPrefs.SetInt("coins",coinsEarned+PlayerPrefs.GetInt("coins"));
 		PlayerPrefs.SetInt("matcheswon",PlayerPrefs.GetInt("matcheswon")+1);
 		}
@@ -305,7 +305,7 @@ public class GameController : MonoBehaviour {
 			p.transform.position = p.GetComponent<Player_Script>().resetPosition;
 		}
 
-		foreach(GameObject o in oponents)
+		foreach(GameObject o in opponents)
 		{
 			o.GetComponent<Animation>().Play("rest");
 			 o.GetComponent<Player_Script>().enabled = true;
@@ -320,18 +320,18 @@ public class GameController : MonoBehaviour {
 		matchesPlayed = matchesPlayed + PlayerPrefs.GetInt("matchesplayed");
 		PlayerPrefs.SetInt("matches",matchesPlayed);
 		// Statics outlive the scene load, so the score and target are cleared here.
-		goalSocred = 0;
+		goalsScored = 0;
 		MainMenu.target_goal = 0;
 		Application.LoadLevel("Select_Team");
 	}
 	
 	public void Restart()
 	{
-		goalSocred = 0;
+		goalsScored = 0;
 Application.LoadLevel(Application.loadedLevel);
 	}
 
-	public void select_oppoenent()
+	public void select_opponent()
 	{
 		if(Opponent_Selected)
 		{
@@ -360,7 +360,7 @@ Application.LoadLevel(Application.loadedLevel);
 		
 	}
 
-	public static int goalSocred=0;
+	public static int goalsScored=0;
 	
 	public void SelectedTeamText()
 	{

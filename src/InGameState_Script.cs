@@ -19,7 +19,7 @@ public class InGameState_Script : MonoBehaviour
         if (side == "local")
         {
             score_local++;
-            GameController.goalSocred++;
+            GameController.goalsScored++;
             PlayerPrefs.SetInt("goals", PlayerPrefs.GetInt("goals") + 1);
         }
         if (side == "visiting")

@@ -28,7 +28,7 @@ public class MainMenu : MonoBehaviour
     public GameObject[] teamTextsp;
 
     public static int target_goal;
-    public static bool challengeMood;
+    public static bool challengeMode;
 
     public GameObject PrevButton, nextButton;
     public int stadiumIndex;
@@ -53,7 +53,7 @@ public class MainMenu : MonoBehaviour
 
     public int timeIndex;
     private float timerAnim = 30f;
-    public static int selecctedTime;
+    public static int selectedTime;
     public GameObject timeTable;
 
     public GameObject nextT, prevT;
@@ -88,7 +88,7 @@ public class MainMenu : MonoBehaviour
     public bool penalty_mode;
     public GameObject playerAnims;
     public GameObject loadingPanel;
-    private bool noCongrates;
+    private bool noCongrats;
 
 
     public Text RequiredText;
@@ -242,7 +242,7 @@ public class MainMenu : MonoBehaviour
             PlayerPrefs.DeleteKey("knockout");
             PlayerPrefs.DeleteKey("final");
             PlayerPrefs.DeleteKey("cupmatch");
-            noCongrates = true;
+            noCongrats = true;
         }
     }
     void Update()
@@ -309,9 +309,9 @@ public class MainMenu : MonoBehaviour
         }
 
         // One-shot flag, cleared first so the reset runs only once.
-        if (noCongrates)
+        if (noCongrats)
         {
-            noCongrates = false;
+            noCongrats = false;
             PlayerPrefs.SetInt("knockout", 0);
             PlayerPrefs.SetInt("won", 0);
             PlayerPrefs.SetInt("loss", 0);
@@ -409,7 +409,7 @@ public class MainMenu : MonoBehaviour
         if (name_arg == "challenge")
         {
 			worldCupMode = false;
-			challengeMood = true;
+			challengeMode = true;
 
             Teams_Panel.SetActive(false);
             select_Team.SetActive(false);
@@ -535,7 +535,7 @@ public class MainMenu : MonoBehaviour
             Mode_Panel.SetActive(true);
             Main_Panel.SetActive(false);
 			target_goal = 0;
-			challengeMood = false;
+			challengeMode = false;
             LoadingInterstitial();
             StartCoroutine(loadingAd());
 
@@ -612,7 +612,7 @@ public class MainMenu : MonoBehaviour
             {
                 Challenge_Panel.SetActive(false);
                 Mode_Panel.SetActive(true);
-                challengeMood = false;
+                challengeMode = false;
             }
 
 
@@ -882,7 +882,7 @@ public class MainMenu : MonoBehaviour
         }
     }
     /// <summary>
-    /// target_goal and challengeMood are statics read after the match scene loads.
+    /// target_goal and challengeMode are statics read after the match scene loads.
     /// </summary>
     public void Chellenge_Time(int challenge_target)
     {
@@ -891,7 +891,7 @@ public class MainMenu : MonoBehaviour
         select_Team.SetActive(true);
         select_Kit.SetActive(true);
         Challenge_Panel.SetActive(false);
-        challengeMood = true;
+        challengeMode = true;
     }
 
     /// <summary>
@@ -922,7 +922,7 @@ public class MainMenu : MonoBehaviour
             }
         }
         timeTable.transform.GetChild(timeIndex).gameObject.SetActive(true);
-        selecctedTime = timeIndex;
+        selectedTime = timeIndex;
     }
 
 	/// <summary>

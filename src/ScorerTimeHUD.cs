@@ -19,7 +19,7 @@ public class ScorerTimeHUD : MonoBehaviour
         if (timeDelay)
             return;
         // 90 match minutes take the match length chosen in the menu plus one, in real minutes.
-        minutes += Time.deltaTime * 90f / ((MainMenu.selecctedTime + 1) * 60f);
+        minutes += Time.deltaTime * 90f / ((MainMenu.selectedTime + 1) * 60f);
         // Half time stops the clock once; GameController.NextHalf undoes each of these.
         if (minutes >= 45 && !halfTime)
         {

@@ -91,7 +91,7 @@ public class GameTests
             Assert.False(Panel(panel).activeSelf, taps);
             Assert.True(Panel(back).activeSelf, taps);
         }
-        Assert.False(MainMenu.challengeMood);
+        Assert.False(MainMenu.challengeMode);
         Program.Start();
         Play("Btn_Ftn modes", "Btn_Ftn quickmatch", "Btn_Ftn back", "key Escape");
         Assert.True(Menu.Mode_Panel.activeSelf && !Menu.Main_Panel.activeSelf && !Engine.quit);
@@ -373,7 +373,7 @@ public class GameTests
     {
         Play("Btn_Ftn quickmatch", "Stadium_Selection 0", "goal local", "goal local", "goal visiting");
         Assert.Equal((2, 1), (InGameState_Script.instance.score_local, InGameState_Script.instance.score_visiting));
-        Assert.Equal(2, GameController.goalSocred);
+        Assert.Equal(2, GameController.goalsScored);
         Assert.Equal(2, PlayerPrefs.GetInt("goals"));
     }
 
@@ -412,7 +412,7 @@ public class GameTests
     {
         Play("Btn_Ftn quickmatch", "Stadium_Selection 0", "goal local", "Restart");
         Assert.Equal(1, Application.loadedLevel);
-        Assert.Equal(0, GameController.goalSocred);
+        Assert.Equal(0, GameController.goalsScored);
         FullTime();
         Assert.True(Match.Draw_Panel.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("coins"));
