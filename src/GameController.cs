@@ -56,14 +56,12 @@ public class GameController : MonoBehaviour {
 
 		if(Application.loadedLevel != 3){
 		// The int overload excludes the upper bound, so this picks kit 0 to 3.
-		int num = Random.Range(0,4);
-		Kit_Mat_opponent.mainTexture = Kits_Texture_O[num];
+		Kit_Mat_opponent.mainTexture = Kits_Texture_O[Random.Range(0,4)];
 		
 		}
 	
 		match_complete_Panel.SetActive(false);
 
-		Country_Selected.sprite = TeamToSelect[PlayerPrefs.GetInt("teamselected")].GetComponent<Image>().sprite;
 		Country_Selected.sprite = TeamToSelect[PlayerPrefs.GetInt("teamselected")].GetComponent<Image>().sprite;
 
 		// Counted when the match starts, so a restart counts as another match.

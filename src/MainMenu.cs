@@ -147,7 +147,6 @@ public class MainMenu : MonoBehaviour
         Selected_Team_Image.sprite = teams[PlayerPrefs.GetInt("teamselected")].GetComponent<Image>().sprite;
 
         Selected_Team_Imagep.sprite = teams[0].GetComponent<Image>().sprite;
-        Selected_Team_Imagep.sprite = teams[0].GetComponent<Image>().sprite;
 
 
 		Selected_Team_Image_wc.sprite = teams[PlayerPrefs.GetInt("teamselected")].GetComponent<Image>().sprite;
